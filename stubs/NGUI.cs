@@ -1,0 +1,25 @@
+// Plain stand-in for NGUI, the interface library: not NGUI, only the members that src/ calls.
+// Widgets keep their state; nothing is drawn.
+using UnityEngine;
+
+public class UISprite: MonoBehaviour {
+}
+
+public class UISpriteAnimation: MonoBehaviour {
+
+	public int framesPerSecond;
+	public bool isPlaying;
+
+	public void Play() {
+		isPlaying = true;
+	}
+
+	public void Pause() {
+		isPlaying = false;
+	}
+}
+
+public class UILabel: MonoBehaviour {
+	public string text = "";
+	public Color color = Color.white;
+}
