@@ -39,12 +39,14 @@ static void Run(string[] words) {
 	} else if (command == "move/3") {
 		Find(words[1]).transform.localPosition = new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0);
 	} else if (command == "set/3") {
-		var owners = Find(words[1]).components.Where(c => Field(c, words[2]) != null).ToList();
-		if (owners.Count == 0) {
-			Console.WriteLine(words[1] + " has no field " + words[2]);
+		bool found = false;
+		foreach (var component in Find(words[1]).components) {
+			var field = component.GetType().GetField(words[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			field?.SetValue(component, Convert.ChangeType(words[3], field.FieldType));
+			found |= field != null;
 		}
-		foreach (var owner in owners) {
-			Field(owner, words[2]).SetValue(owner, Convert.ChangeType(words[3], Field(owner, words[2]).FieldType));
+		if (!found) {
+			Console.WriteLine(words[1] + " has no field " + words[2]);
 		}
 	} else {
 		Console.WriteLine("Unknown command: " + string.Join(" ", words));
@@ -53,10 +55,6 @@ static void Run(string[] words) {
 
 static GameObject Find(string name) {
 	return GameObject.Find(name) ?? throw new ArgumentException("no active object named " + name);
-}
-
-static FieldInfo Field(Component component, string name) {
-	return component.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 }
 
 static void Show() {
