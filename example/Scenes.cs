@@ -35,10 +35,12 @@ public static class Scenes {
 	/// <summary>
 	/// A sprite that is drawn from the start or only once a script shows it.
 	/// </summary>
-	static GameObject Sprite(string name, bool visible, int framesPerSecond) {
+	static GameObject Sprite(string name, bool visible, int framesPerSecond, int frames = 1) {
 		var sprite = Add(name);
 		sprite.AddComponent<UISprite>().enabled = visible;
-		sprite.AddComponent<UISpriteAnimation>().framesPerSecond = framesPerSecond;
+		var animation = sprite.AddComponent<UISpriteAnimation>();
+		animation.framesPerSecond = framesPerSecond;
+		animation.frames = frames;
 		return sprite;
 	}
 
@@ -46,10 +48,10 @@ public static class Scenes {
 		bool blink = scene == "Kitchen" || scene == "Bathroom" || scene == "Dress";
 		var idle = Sprite(blink ? "Blink" : "Idle", true, 10);
 		foreach (var part in parts) {
-			Sprite(part, false, 2);
+			Sprite(part, false, 8, 12);
 		}
 		if (scene == "Kitchen") {
-			Sprite("Eat", false, 4);
+			Sprite("Eat", false, 8, 24);
 			Sprite("Fat01", false, 10);
 			Sprite("Fat02", false, 10);
 			Sprite("Fat03", false, 10);
@@ -123,7 +125,11 @@ public static class Scenes {
 		var climb = loader.AddComponent<Climb>();
 		climb.trees = trees;
 		climb.treesPos = treesPos;
-		climb.bonus = new[] { Add("Sprite - bonus", trees[6].gameObject) };
+		climb.bonus = new GameObject[3];
+		for (int i = 0; i < climb.bonus.Length; i++) {
+			climb.bonus[i] = Add("Sprite - bonus " + i, trees[6].gameObject);
+			climb.bonus[i].SetActive(i == 0);
+		}
 	}
 
 }

@@ -132,9 +132,8 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		eatVis.enabled = true;
 		eatGO.Play();
-		// The delay passed is framesPerSecond read as seconds, e.g. 10 fps gives a 10 s wait.
-		// Resets already pending are not cancelled and still fire on their own schedule.
-		Invoke("Reset", eatGO.framesPerSecond);
+		// The delay passed is the clip's length: its frames at framesPerSecond.
+		Invoke("Reset", (float)eatGO.frames / eatGO.framesPerSecond);
 	}
 
 	public void Queue() {
@@ -142,7 +141,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		queueVis.enabled = true;
 		queueGO.Play();
-		Invoke("Reset", queueGO.framesPerSecond);
+		Invoke("Reset", (float)queueGO.frames / queueGO.framesPerSecond);
 	}
 
 	public void FeetRight() {
@@ -150,7 +149,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		feetRightVis.enabled = true;
 		feetRightGO.Play();
-		Invoke("Reset", feetRightGO.framesPerSecond);
+		Invoke("Reset", (float)feetRightGO.frames / feetRightGO.framesPerSecond);
 	}
 
 	public void FeetLeft() {
@@ -158,7 +157,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		feetLeftVis.enabled = true;
 		feetLeftGO.Play();
-		Invoke("Reset", feetLeftGO.framesPerSecond);
+		Invoke("Reset", (float)feetLeftGO.frames / feetLeftGO.framesPerSecond);
 	}
 
 	public void BrowsRight() {
@@ -166,7 +165,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		browsRightVis.enabled = true;
 		browsRightGO.Play();
-		Invoke("Reset", browsRightGO.framesPerSecond);
+		Invoke("Reset", (float)browsRightGO.frames / browsRightGO.framesPerSecond);
 	}
 
 	public void BrowsLeft() {
@@ -174,7 +173,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		browsLeftVis.enabled = true;
 		browsLeftGO.Play();
-		Invoke("Reset", browsLeftGO.framesPerSecond);
+		Invoke("Reset", (float)browsLeftGO.frames / browsLeftGO.framesPerSecond);
 	}
 
 	public void EarRight() {
@@ -182,7 +181,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		earRightVis.enabled = true;
 		earRightGO.Play();
-		Invoke("Reset", earRightGO.framesPerSecond);
+		Invoke("Reset", (float)earRightGO.frames / earRightGO.framesPerSecond);
 	}
 
 	public void EarLeft() {
@@ -190,7 +189,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		earLeftVis.enabled = true;
 		earLeftGO.Play();
-		Invoke("Reset", earLeftGO.framesPerSecond);
+		Invoke("Reset", (float)earLeftGO.frames / earLeftGO.framesPerSecond);
 	}
 
 	public void EyesRight() {
@@ -198,7 +197,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		eyesRightVis.enabled = true;
 		eyesRightGO.Play();
-		Invoke("Reset", eyesRightGO.framesPerSecond);
+		Invoke("Reset", (float)eyesRightGO.frames / eyesRightGO.framesPerSecond);
 	}	
 
 	public void EyesLeft() {
@@ -206,7 +205,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		eyesLeftVis.enabled = true;
 		eyesLeftGO.Play();
-		Invoke("Reset", eyesLeftGO.framesPerSecond);
+		Invoke("Reset", (float)eyesLeftGO.frames / eyesLeftGO.framesPerSecond);
 	}
 
 	public void CheekRight() {
@@ -214,7 +213,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		cheekRightVis.enabled = true;
 		cheekRightGO.Play();
-		Invoke("Reset", cheekRightGO.framesPerSecond);
+		Invoke("Reset", (float)cheekRightGO.frames / cheekRightGO.framesPerSecond);
 	}
 
 	public void CheekLeft() {
@@ -222,7 +221,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		cheekLeftVis.enabled = true;
 		cheekLeftGO.Play();
-		Invoke("Reset", cheekLeftGO.framesPerSecond);
+		Invoke("Reset", (float)cheekLeftGO.frames / cheekLeftGO.framesPerSecond);
 	}
 
 	public void Mouth() {
@@ -230,7 +229,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		mouthVis.enabled = true;
 		mouthGO.Play();
-		Invoke("Reset", mouthGO.framesPerSecond);
+		Invoke("Reset", (float)mouthGO.frames / mouthGO.framesPerSecond);
 	}
 
 	public void Body() {
@@ -238,7 +237,7 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		bodyVis.enabled = true;
 		bodyGO.Play();
-		Invoke("Reset", bodyGO.framesPerSecond);
+		Invoke("Reset", (float)bodyGO.frames / bodyGO.framesPerSecond);
 	}
 
 	public void Nose() {
@@ -246,15 +245,16 @@ public class AnimationManager: MonoBehaviour {
 		idleVis.enabled = false;
 		noseVis.enabled = true;
 		noseGO.Play();
-		Invoke("Reset", noseGO.framesPerSecond);
+		Invoke("Reset", (float)noseGO.frames / noseGO.framesPerSecond);
 	}
 
 	/// <summary>
-	/// Hides every part sprite and shows the idle pose. In the Kitchen each call also raises fat by
-	/// 1. That includes the call at the start of every touch method and the scheduled one, so one
-	/// tap adds 2.
+	/// Drops the Reset still pending from an earlier touch, hides every part sprite and shows the
+	/// idle pose. In the Kitchen each call also raises fat by 1. That includes the call at the start
+	/// of every touch method and the scheduled one, so one tap adds 2.
 	/// </summary>
 	public void Reset() {
+		CancelInvoke("Reset");
 		idleVis.enabled = true;
 		bodyVis.enabled = false;
 		noseVis.enabled = false;

@@ -72,7 +72,7 @@ public class Climb: MonoBehaviour {
 	void Position () {
 		if (trees[6].localPosition.y > 435) {
 			bonus[randomBonus].SetActive(false);
-			randomBonus = UnityEngine.Random.Range(0,1);
+			randomBonus = UnityEngine.Random.Range(0,bonus.Length);
 			bonus[randomBonus].SetActive(true);
 		}
 		for (int a = 0; a < trees.Length; a++) {

@@ -36,6 +36,10 @@ namespace UnityEngine {
 			pending.Add((clock + delay, order++, target, method, rate));
 		}
 
+		internal static void Cancel(MonoBehaviour target, string method) {
+			pending.RemoveAll(p => p.target == target && p.method == method);
+		}
+
 		/// <summary>
 		/// Wakes and starts what is new, runs what is due now, then lets the clock run on frame by
 		/// frame: Update on each enabled behaviour, then every Invoke that falls due.
@@ -172,6 +176,10 @@ namespace UnityEngine {
 
 		public void InvokeRepeating(string method, float delay, float rate) {
 			Engine.Schedule(this, method, delay, rate);
+		}
+
+		public void CancelInvoke(string method) {
+			Engine.Cancel(this, method);
 		}
 	}
 }

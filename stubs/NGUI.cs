@@ -7,6 +7,10 @@ public class UISprite: MonoBehaviour {
 
 public class UISpriteAnimation: MonoBehaviour {
 
+	/// <summary>
+	/// The count of the clip's sprites, which the scene gives here in place of an atlas.
+	/// </summary>
+	public int frames;
 	public int framesPerSecond;
 	public bool isPlaying;
 

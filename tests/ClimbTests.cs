@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Scene;
@@ -23,6 +25,13 @@ public class ClimbTests {
 			Assert.Equal(clip, Climb.player.played);
 		}
 		Assert.Equal(7, Climb.score);
+		var shown = new HashSet<string>();
+		for (int i = 0; i < 140; i++) {
+			climb.Left();
+			shown.Add(climb.bonus.Single(b => b.activeSelf).name);
+			Engine.Run(0.1f);
+		}
+		Assert.True(shown.Count > 1);
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ public class RoomTests {
 	}
 
 	[Fact]
-	public void PartTouchShowsThePartUntilItsFramesPerSecondAreUp() {
+	public void PartTouchShowsThePartUntilItsClipEnds() {
 		Fresh("Bedroom");
 		var pet = Get<AnimationManager>("AnimationManager");
 		pet.Nose();
@@ -18,7 +18,8 @@ public class RoomTests {
 		Assert.True(Get<UISpriteAnimation>("Nose").isPlaying);
 		pet.Body();
 		Assert.Equal("Body", Visible());
-		Engine.Run(1.9f);
+		// 12 frames at 8 fps.
+		Engine.Run(1.4f);
 		Assert.Equal("Body", Visible());
 		Engine.Run(0.2f);
 		Assert.Equal("Idle", Visible());
