@@ -13,8 +13,7 @@ public class Block_Timer: MonoBehaviour {
 	}
 
 	void Timer () {
-		// Always subtracts exactly 1.
-		timer -= Mathf.Clamp(1, 0, 99);
+		timer -= 1;
 		Games.timerLabel.text = timer.ToString();
 		// Reschedules itself every second while time remains. At 0 or below it runs the game-over
 		// steps once and stops.
