@@ -9,13 +9,13 @@ public class Block_Score: MonoBehaviour {
 
 	private int randomPosX;
 	private int randomPosY;
-	private float randomG;
+	private float randomMass;
 	private Transform pos;
-	private Rigidbody2D G;
+	private Rigidbody2D body;
 
 	void Start () {
 		pos = GetComponent<Transform>();
-		G = GetComponent<Rigidbody2D>();
+		body = GetComponent<Rigidbody2D>();
 	}	
 
 	void OnTriggerEnter2D(Collider2D other) {
@@ -113,11 +113,11 @@ public class Block_Score: MonoBehaviour {
 			// height staggers respawned items.
 			randomPosX = UnityEngine.Random.Range(-345,345);
 			randomPosY = UnityEngine.Random.Range(700,2700);
-			randomG = UnityEngine.Random.Range(0.005f,0.01f);
-			G.mass = randomG;
+			randomMass = UnityEngine.Random.Range(0.005f,0.01f);
+			body.mass = randomMass;
 			// Keeps only a vertical speed between -1 and 0. This drops the speed gained in the
 			// fall, so the item restarts nearly at rest.
-			G.velocity = new Vector2 (0,Mathf.Clamp(G.velocity.y,-1,0));
+			body.velocity = new Vector2 (0,Mathf.Clamp(body.velocity.y,-1,0));
 			pos.localPosition = new Vector3(randomPosX,randomPosY,0);
 		}
 	}
@@ -127,9 +127,9 @@ public class Block_Score: MonoBehaviour {
 		if (pos.localPosition.y < -800) {
 			randomPosX = UnityEngine.Random.Range(-345,345);
 			randomPosY = UnityEngine.Random.Range(700,2700);
-			randomG = UnityEngine.Random.Range(0.005f,0.01f);
-			G.velocity = new Vector2 (0,Mathf.Clamp(G.velocity.y,-1,0));
-			G.mass = randomG;
+			randomMass = UnityEngine.Random.Range(0.005f,0.01f);
+			body.velocity = new Vector2 (0,Mathf.Clamp(body.velocity.y,-1,0));
+			body.mass = randomMass;
 			pos.localPosition = new Vector3(randomPosX,randomPosY,0);		
 		}
 
